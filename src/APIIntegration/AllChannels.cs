@@ -16,21 +16,20 @@ namespace dalrevo.APIIntegration
 	{
 
 		/// <summary>
-		/// Returns the deserialized string body, or "Server Under Mantinance" on a non-success
+		/// Returns the live channel's video id, or "Server Under Mantinance" on a non-success
 		/// status or any exception; callers compare against that exact text.
 		/// </summary>
 		public static async Task<String> GetLive()
 		{
 			try {
-				HttpClient client = new HttpClient () { BaseAddress = new Uri ("http://channels-api.example") };
+				using HttpClient client = new HttpClient () { BaseAddress = new Uri ("http://channels-api.example") };
 				client.DefaultRequestHeaders.Accept.Clear ();
 				client.DefaultRequestHeaders.Accept.Add (new MediaTypeWithQualityHeaderValue ("application/json"));
-				HttpResponseMessage response = await client.GetAsync ("api/v_LiveApplication?appid=12&isactive=true&islive=true");
+				using HttpResponseMessage response = await client.GetAsync ("api/v_LiveApplication?appid=12&isactive=true&islive=true");
 				if (response.IsSuccessStatusCode) {
 					string json = await response.Content.ReadAsStringAsync ();
-					// The body must be a JSON string literal; a JSON object or array throws here
-					// and lands in the catch, giving the maintenance text.
-					return JsonConvert.DeserializeObject<String> (json);
+					// The first live channel's video id; an empty list throws and gives the maintenance text.
+					return JsonConvert.DeserializeObject<List<v_LiveApplication>> (json)[0].VedioID;
 				} else {
 					return "Server Under Mantinance";
 				}
@@ -47,10 +46,10 @@ namespace dalrevo.APIIntegration
         {
             try
             {
-                HttpClient client = new HttpClient() { BaseAddress = new Uri("http://channels-api.example") };
+                using HttpClient client = new HttpClient() { BaseAddress = new Uri("http://channels-api.example") };
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                HttpResponseMessage response = await client.GetAsync(String.Format("api/v_LiveApplication?appid=12&isactive=true"));
+                using HttpResponseMessage response = await client.GetAsync(String.Format("api/v_LiveApplication?appid=12&isactive=true"));
                 if (response.IsSuccessStatusCode)
                 {
                     string json = await response.Content.ReadAsStringAsync();
@@ -75,10 +74,10 @@ namespace dalrevo.APIIntegration
         {
             try
             {
-                HttpClient client = new HttpClient() { BaseAddress = new Uri("http://categories-api.example") };
+                using HttpClient client = new HttpClient() { BaseAddress = new Uri("http://categories-api.example") };
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                HttpResponseMessage response = await client.GetAsync(String.Format("api/CategoryTablesses"));
+                using HttpResponseMessage response = await client.GetAsync(String.Format("api/CategoryTablesses"));
                 if (response.IsSuccessStatusCode)
                 {
                     string json = await response.Content.ReadAsStringAsync();

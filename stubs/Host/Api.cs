@@ -23,9 +23,7 @@ public static class Api
         switch (context.Request.Url.Host + context.Request.Url.AbsolutePath)
         {
             case "channels-api.example/api/v_LiveApplication":
-                var rows = Read("channels.json").Where(row => Is(row, "appid") && Is(row, "isactive"));
-                var live = rows.FirstOrDefault(row => Is(row, "islive"));
-                body = query["islive"] == null ? new JArray(rows).ToString() : live == null ? null : JsonConvert.SerializeObject((string)live["VedioID"]);
+                body = new JArray(Read("channels.json").Where(row => query.AllKeys.All(key => Is(row, key)))).ToString();
                 break;
             case "categories-api.example/api/CategoryTablesses":
                 body = JsonConvert.SerializeObject(Read("categories.json").ToString(Formatting.None));
