@@ -49,7 +49,7 @@ namespace dalrevo.APIIntegration
                 using HttpClient client = new HttpClient() { BaseAddress = new Uri("http://channels-api.example") };
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                using HttpResponseMessage response = await client.GetAsync(String.Format("api/v_LiveApplication?appid=12&isactive=true"));
+                using HttpResponseMessage response = await client.GetAsync("api/v_LiveApplication?appid=12&isactive=true");
                 if (response.IsSuccessStatusCode)
                 {
                     string json = await response.Content.ReadAsStringAsync();
@@ -77,7 +77,7 @@ namespace dalrevo.APIIntegration
                 using HttpClient client = new HttpClient() { BaseAddress = new Uri("http://categories-api.example") };
                 client.DefaultRequestHeaders.Accept.Clear();
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                using HttpResponseMessage response = await client.GetAsync(String.Format("api/CategoryTablesses"));
+                using HttpResponseMessage response = await client.GetAsync("api/CategoryTablesses");
                 if (response.IsSuccessStatusCode)
                 {
                     string json = await response.Content.ReadAsStringAsync();

@@ -28,7 +28,7 @@ Navigation.PushAsync(new AboutPage());
 
 void btnMore_Clicked(object sender, EventArgs e)
 {
-Device.OpenUri(new Uri(String.Format("https://play.google.com/store/search?q=pub%3ASamplePublisher&c=apps")));
+Device.OpenUri(new Uri("https://play.google.com/store/search?q=pub%3ASamplePublisher&c=apps"));
 }
 }
 }
