@@ -33,7 +33,7 @@ namespace dalrevo.APIIntegration
 				} else {
 					return "Server Under Mantinance";
 				}
-			} catch (Exception ex) {
+			} catch (Exception) {
 				return "Server Under Mantinance";
 			}
 		}
@@ -61,7 +61,7 @@ namespace dalrevo.APIIntegration
                     return new List<v_LiveApplication>();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return new List<v_LiveApplication>();
             }
@@ -88,7 +88,7 @@ namespace dalrevo.APIIntegration
                     return "Server Under Mantinance";
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return "Server Under Mantinance";
             }
